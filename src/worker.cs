@@ -237,7 +237,7 @@ namespace nornelix
 		{
 			percent += percent_step;
 
-			Percent = (int)Math.Floor(percent);
+			Percent = (int)Math.Round(percent);
 		}
 
 		/// <summary>
