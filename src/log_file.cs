@@ -69,7 +69,7 @@ namespace nornelix
                 maxHistoryLength = (max_history_length > 0) ? max_history_length : MaxHistoryLength;
                 fullFileName = full_file_name;
                 
-                fileWriterTask = Task.Factory.StartNew(Process, cts.Token, cts.Token);
+                fileWriterTask = Task.Factory.StartNew(Process, cts.Token);
             }
             catch {}
         }
