@@ -251,7 +251,7 @@ namespace nornelix
 		{
 			worker w = null;
 
-			firmware_file file = new firmware_file(Properties.Settings.Default.firmware_file_name);
+			firmware_file file = new firmware_file(firmware_file_name);
 
 			if (file.firmware_type == firmware_file.FirmwareType.full)
 			{

@@ -47,6 +47,16 @@ namespace nornelix.Tests
 		}
 
 		[Fact]
+		public void GetWorkerReadsTheFileItIsGiven()
+		{
+			forms_tests.SetAll(nmea_port, debug_port, "", true);
+			string name = firmware_file_tests.WriteImage(firmware_file_tests.Image(0x10010, 0x55555555, false));
+
+			Exception e = Assert.Throws<Exception>(() => worker.GetWorker(name));
+			Assert.Contains(name, e.Message);
+		}
+
+		[Fact]
 		public void AnUpgradeImageNeedsTheNmeaPortName()
 		{
 			forms_tests.SetAll("", debug_port, firmware_file_tests.WriteImage(firmware_file_tests.Image(0x10010, 0)), true);
