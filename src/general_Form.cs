@@ -20,12 +20,11 @@ namespace nornelix
         {
             try
             {
-                // Names are parsed from the fourth character on, so the sort is numeric and COM10
-                // follows COM9, not COM1. A name that does not parse throws, and both lists are
-                // left without items.
-                List<int> list_com = SerialPort.GetPortNames().Select(name => int.Parse(name.Substring(3))).ToList();
-                list_com.Sort();
-                string[] array_com = list_com.Select(num => "COM" + num).ToArray();
+                // Shorter names sort first, so COM10 follows COM9, not COM1. Names that are not COM
+                // and a number, such as /dev/ttyS0, are listed too.
+                List<string> list_com = SerialPort.GetPortNames().ToList();
+                list_com.Sort((a, b) => (a.Length == b.Length) ? String.CompareOrdinal(a, b) : a.Length.CompareTo(b.Length));
+                string[] array_com = list_com.ToArray();
                 // The empty first entry lets a port be left unselected.
                 nmea_serial_port_name_comboBox.Items.Add("");
                 nmea_serial_port_name_comboBox.Items.AddRange(array_com);

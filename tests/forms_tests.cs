@@ -1,3 +1,4 @@
+using System.IO.Ports;
 using System.Windows.Forms;
 using nornelix.Properties;
 using Xunit;
@@ -34,6 +35,16 @@ namespace nornelix.Tests
 				Assert.Equal("921600", status.Items["debug_serial_port_baudrate_toolStripStatusLabel"].Text);
 				Assert.Equal("-", status.Items["is_erase_nvram_toolStripStatusLabel"].Text);
 				Assert.Equal("image.bin", form.Controls["firmware_file_name_value_label"].Text);
+			}
+		}
+
+		[Fact]
+		public void SettingsDialogListsEveryPortTheSystemNames()
+		{
+			using (general_Form form = new general_Form())
+			{
+				// An empty entry, then the ports, which here are /dev/tty... names.
+				Assert.Equal(SerialPort.GetPortNames().Length + 1, ((ComboBox)form.Controls.Find("nmea_serial_port_name_comboBox", true)[0]).Items.Count);
 			}
 		}
 
