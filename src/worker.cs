@@ -91,7 +91,7 @@ namespace nornelix
 		/// <summary>
 		/// Файл протокола
 		/// </summary>
-		protected log_file logFile = new log_file("nornelix.log", "log");
+		protected log_file logFile;
 
 		public worker(firmware_file _firmware)
 		{
@@ -136,6 +136,9 @@ namespace nornelix
 			port.Open();
 			port.DiscardInBuffer();
 			port.DiscardOutBuffer();
+
+			// Opened last, so a constructor that throws leaves no writer holding the file.
+			logFile = new log_file("nornelix.log", "log");
 
 			IsWorking = true;
 		}
