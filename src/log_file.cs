@@ -195,7 +195,8 @@ namespace nornelix
                 }
                 lock (locker)
                 {
-                    buffer.Add(str);
+                    // Once the writer task has ended, nothing drains the buffer.
+                    if ((fileWriterTask != null) && !fileWriterTask.IsCompleted) { buffer.Add(str); }
                 }
             }
             catch { }
