@@ -145,11 +145,14 @@ namespace nornelix
             
         private void Begin()
         {
-            // Six fixed progress steps plus one per chunk. For example, 3000 bytes with a part
-            // size of 1024 give 3 chunks and 9 steps of 11.11% each.
+            // Six fixed progress steps, a seventh when the NVM is erased, plus one per chunk. For
+            // example, 3000 bytes with a part size of 1024 give 3 chunks and 9 steps of 11.11% each.
             int nsteps = 6 + firmware.firmware.Length / FirmwarePartSize;
 
             if (firmware.firmware.Length % FirmwarePartSize > 0)
+                ++nsteps;
+
+            if (Settings.Default.is_clean_nvram)
                 ++nsteps;
 
             percent_step = 100.0 / nsteps;
