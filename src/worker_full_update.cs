@@ -160,7 +160,7 @@ namespace nornelix
             WriteLog("sending host ready...");
             // The single byte is resent on each retry of the host-ready handshake, so it must be
             // safe to repeat.
-            Write(HOST_READY, 100);
+            Write(HOST_READY, SynchronizationRepeatTimeout_ms);
             state = WorkState.wait_ack_host_ready;
         }
 
@@ -176,7 +176,7 @@ namespace nornelix
             {
                 ++repeat_number;
 
-                if (repeat_number < 50)
+                if (repeat_number < SynchronizationRepeatNumber)
                     state = WorkState.send_host_ready;
                 else
                     throw new Exception("Ошибка первичного загрузчика! Нет ответа от устройства!");

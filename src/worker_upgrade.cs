@@ -209,7 +209,7 @@ namespace nornelix
             }
 
             WriteLog("sending TESEO2_FLASHER_IDENTIFIER...");
-            Write(BitConverter.GetBytes(TESEO2_FLASHER_IDENTIFIER), 100);
+            Write(BitConverter.GetBytes(TESEO2_FLASHER_IDENTIFIER), SynchronizationRepeatTimeout_ms);
 
             state = WorkState.read_flasher_idendifier_sync;
         }
@@ -227,7 +227,7 @@ namespace nornelix
                 // A timeout here resends the identifier, up to 50 attempts.
                 ++repeat_number;
 
-                if (repeat_number < 50)
+                if (repeat_number < SynchronizationRepeatNumber)
                     state = WorkState.send_flasher_idendifier;
                 else
                     throw new Exception("Ошибка загрузчика! Нет ответа от устройства!");
@@ -312,7 +312,7 @@ namespace nornelix
         private void SendFlasherReady()
         {
             WriteLog("sending FLASHER_READY...");
-            Write(FLASHER_READY, 100);
+            Write(FLASHER_READY, SynchronizationRepeatTimeout_ms);
             state = WorkState.read_flasher_ready_ack;
         }
 
@@ -326,7 +326,7 @@ namespace nornelix
             {
                 ++repeat_number;
 
-                if (repeat_number < 50)
+                if (repeat_number < SynchronizationRepeatNumber)
                     state = WorkState.send_flasher_ready;
                 else
                     throw new Exception("Нет ответа после смены скорости обмена!");
