@@ -37,7 +37,7 @@ namespace nornelix
 		{
 			try
 			{
-				timeout_period = (long)timeout_ms * 10000;
+				timeout_period = timeout_ms * TimeSpan.TicksPerMillisecond;
 				Start();
 			}
 			catch
