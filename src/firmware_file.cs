@@ -43,14 +43,14 @@ namespace nornelix
                 {
                     if (firmware[i] == encoded_marker[0])
                     {
-                        int is_marker_founded = 1;
+                        int marker_match_length = 1;
                         for (int j = 1; j < encoded_marker.Length; j++)
                         {
                             if (firmware[i+j] != encoded_marker[j]) { break; }
-                            else { is_marker_founded++; }
+                            else { marker_match_length++; }
                         }
 
-                        if (is_marker_founded == encoded_marker.Length)
+                        if (marker_match_length == encoded_marker.Length)
                         {
                             // Only the first marker match decides. All four bytes of
                             // FullFirmwareMarker are 0x55, so byte order does not matter. Data

@@ -162,7 +162,7 @@ namespace nornelix
 			}
 		}
 
-		protected void Write(byte[] data, int read_rimeout_ms = ReadDataTimeout)
+		protected void Write(byte[] data, int read_timeout_ms = ReadDataTimeout)
 		{
 			// Очистить буфер принимаемых данных
 			inputBuffer.Clear();
@@ -171,7 +171,7 @@ namespace nornelix
 			port.Write(data, 0, data.Length);
 
 			// Обработать период ожидания отсылки данных
-			read_timer.Start(read_rimeout_ms);
+			read_timer.Start(read_timeout_ms);
 
 			// Протокол
 			string log_str = "write:";
@@ -183,9 +183,9 @@ namespace nornelix
 			WriteLog(log_str);
 		}
 
-		protected void Write(byte b, int read_rimeout_ms = ReadDataTimeout)
+		protected void Write(byte b, int read_timeout_ms = ReadDataTimeout)
 		{
-			Write(new byte[] { b }, read_rimeout_ms);
+			Write(new byte[] { b }, read_timeout_ms);
 		}
 
 		/// <summary>

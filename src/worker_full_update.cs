@@ -96,18 +96,18 @@ namespace nornelix
                 {
                     case WorkState.begin: Begin(); break;
                     case WorkState.send_flasher: SendFlasher(); break;
-                    case WorkState.wait_ack_after_flasher: WaitAckAfterFlaser(); break;
+                    case WorkState.wait_ack_after_flasher: WaitAckAfterFlasher(); break;
                     case WorkState.send_host_ready: SendHostReady(); break;
-                    case WorkState.wait_ack_host_ready: WaitAskHostReady(); break;
+                    case WorkState.wait_ack_host_ready: WaitAckHostReady(); break;
                     case WorkState.send_firmware_options: SendFirmwareOptions(); break;
                     case WorkState.wait_ack_firmware_options: WaitAckFirmwareOptions(); break;
-                    case WorkState.start_wait_device_configure: StartWaitDeviceConfigurre(); break;
+                    case WorkState.start_wait_device_configure: StartWaitDeviceConfigure(); break;
                     case WorkState.wait_ack_device_configure: WaitAckDeviceConfigure(); break;
                     case WorkState.start_wait_flash_erase: StartWaitFlashErase(); break;
                     case WorkState.wait_ack_flash_erase: WaitAckFlashErase(); break;
                     case WorkState.start_wait_nvm_erase: StartWaitNvmErase(); break;
                     case WorkState.wait_ack_nvm_erase: WaitAckNvmErase(); break;
-                    case WorkState.send_firmware_part: SendFirmwarwPart(); break;
+                    case WorkState.send_firmware_part: SendFirmwarePart(); break;
                     case WorkState.wait_ack_firmware_part: WaitAckFirmwarePart(); break;
                     case WorkState.wait_ack_crc_check: WaitAckCrcCheck(); break;
 
@@ -150,7 +150,7 @@ namespace nornelix
             state = WorkState.wait_ack_after_flasher;
         }
         
-        private void WaitAckAfterFlaser()
+        private void WaitAckAfterFlasher()
         {
             WaitAckAndGoNextState(WorkState.send_host_ready);
         }
@@ -164,7 +164,7 @@ namespace nornelix
             state = WorkState.wait_ack_host_ready;
         }
 
-        private void WaitAskHostReady()
+        private void WaitAckHostReady()
         {
             // A timeout or NACK here is not fatal. It sends HOST_READY again, up to 50 attempts in
             // total counted by repeat_number.
@@ -230,7 +230,7 @@ namespace nornelix
             WaitAckAndGoNextState(WorkState.start_wait_device_configure);
         }
               
-        private void StartWaitDeviceConfigurre()
+        private void StartWaitDeviceConfigure()
         {
             // Uses the default timer period, while the two erase waits below use EraseTimeout.
             read_timer.Start();
@@ -275,21 +275,21 @@ namespace nornelix
             WaitAckAndGoNextState(WorkState.send_firmware_part, "Нет подтверждения окончания стирания настроек!");
         }
 
-        private void SendFirmwarwPart()
+        private void SendFirmwarePart()
         {
             if (firmware_offset < firmware.firmware.Length)
             {
                 // Every chunk is FirmwarePartSize bytes except the last, which takes what remains.
                 // For example, with a size of 1024 and 3000 bytes, the chunks are 1024, 1024 and
                 // 952.
-                int firmware_part_lenth = (firmware_offset + FirmwarePartSize <= firmware.firmware.Length) ?
+                int firmware_part_length = (firmware_offset + FirmwarePartSize <= firmware.firmware.Length) ?
                                             (FirmwarePartSize) : (firmware.firmware.Length - firmware_offset);
 
-                WriteLog("sending firmware part (" + firmware_part_lenth.ToString() + ")...");
-                Write(firmware.firmware.Skip(firmware_offset).Take(firmware_part_lenth).ToArray(),
+                WriteLog("sending firmware part (" + firmware_part_length.ToString() + ")...");
+                Write(firmware.firmware.Skip(firmware_offset).Take(firmware_part_length).ToArray(),
                                              ReadDataTimeout);
 
-                firmware_offset += firmware_part_lenth;
+                firmware_offset += firmware_part_length;
                 IncrementPercent();
                 state = WorkState.wait_ack_firmware_part;
             }

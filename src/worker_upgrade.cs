@@ -393,14 +393,14 @@ namespace nornelix
         {
             if (firmware_offset < firmware.firmware.Length)
             {
-                int firmware_part_lenth = (firmware_offset + FirmwarePartSize <= firmware.firmware.Length) ?
+                int firmware_part_length = (firmware_offset + FirmwarePartSize <= firmware.firmware.Length) ?
                                           (FirmwarePartSize) : (firmware.firmware.Length - firmware_offset);
 
-                WriteLog("sending firmware part (" + firmware_part_lenth.ToString() + ")...");
-                Write(firmware.firmware.Skip(firmware_offset).Take(firmware_part_lenth).ToArray(),
+                WriteLog("sending firmware part (" + firmware_part_length.ToString() + ")...");
+                Write(firmware.firmware.Skip(firmware_offset).Take(firmware_part_length).ToArray(),
                       ReadDataTimeout);
 
-                firmware_offset += firmware_part_lenth;
+                firmware_offset += firmware_part_length;
                 state = WorkState.read_firmware_part_ack;
             }
             else
