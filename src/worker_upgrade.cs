@@ -146,7 +146,8 @@ namespace nornelix
         private void Begin()
         {
             // Six fixed progress steps, a seventh when the NVM is erased, plus one per chunk. For
-            // example, 3000 bytes with a part size of 1024 give 3 chunks and 9 steps of 11.11% each.
+            // example, 3000 bytes with a part size of 1024 give 3 chunks and, without the erase,
+            // 9 steps of 11.11% each.
             int nsteps = 6 + firmware.firmware.Length / FirmwarePartSize;
 
             if (firmware.firmware.Length % FirmwarePartSize > 0)
